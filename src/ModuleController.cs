@@ -5,8 +5,6 @@ namespace MamClient2.FolderStation
     using Microsoft.Practices.CompositeUI;
     using Microsoft.Practices.CompositeUI.Commands;
     using Microsoft.Practices.CompositeUI.Services;
-    using Microsoft.Practices.CompositeUI.UIElements;
-    using DevExpress.XtraBars;
     using Mam.Entity;
     using MamInfrastructure.Interface.ServerAgents;
     using MamClient2.Infrastructure.Interface;
