@@ -48,7 +48,7 @@ namespace MamClient2.FolderStation
             this._gridFolderUsers.RowHeadersVisible = false;
             this._gridFolderUsers.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this._gridFolderUsers.Size = new System.Drawing.Size(600, 362);
-            this._gridFolderUsers.CurrentCellDirtyStateChanged += new System.EventHandler(this._gridFolderUsers_CurrentCellDirtyStateChanged);
+            this._gridFolderUsers.CellContentClick += new DataGridViewCellEventHandler(this._gridFolderUsers_CellContentClick);
             this._gridFolderUsers.CellValueChanged += new DataGridViewCellEventHandler(this.MarkModified);
             // 
             // FolderDetailView

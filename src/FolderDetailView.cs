@@ -143,7 +143,7 @@ namespace MamClient2.FolderStation
         /// <summary>
         /// A check box edit is committed at once, so the row's flag changes with the click.
         /// </summary>
-        private void _gridFolderUsers_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+        private void _gridFolderUsers_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             _gridFolderUsers.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
