@@ -43,7 +43,6 @@ namespace Microsoft.Practices.CompositeUI
 
         public string ID { get; set; }
         public IDictionary<string, object> State { get; private set; }
-        public WorkItem Parent { get { return _parent; } }
         public ServiceCollection Services { get { return new ServiceCollection(this); } }
         public WorkItemCollection WorkItems { get { return new WorkItemCollection(this); } }
         public ItemCollection Items { get { return new ItemCollection(this); } }
