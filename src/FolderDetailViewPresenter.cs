@@ -154,6 +154,7 @@ namespace MamClient2.FolderStation
             {
                 View.AddUsers(form.SelectedUsers);
             }
+            form.Dispose();
         }
 
         [CommandHandler("RemoveFolderUser")]
@@ -219,6 +220,7 @@ namespace MamClient2.FolderStation
                 FireReloadAllFolders();
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
             }
+            form.Dispose();
         }
 
         /// <summary>
