@@ -10,36 +10,36 @@ namespace MamClient2.FolderStation
     /// </summary>
     public class ListViewItemComparer : IComparer
     {
-        bool sort_b;
-        int col;
+        bool _ascending;
+        int _column;
 
         /// <summary>
         /// Column 0 with the flag left false, so it sorts descending.
         /// </summary>
         public ListViewItemComparer()
         {
-            col = 0;
+            _column = 0;
         }
 
-        public ListViewItemComparer(int column, bool sort)
+        public ListViewItemComparer(int column, bool ascending)
         {
-            col = column;
-            sort_b = sort;
+            _column = column;
+            _ascending = ascending;
         }
 
         /// <summary>
-        /// Both arguments must be ListViewItems with more than col sub-items, or the cast or the
-        /// index throws.
+        /// Both arguments must be ListViewItems with more than _column sub-items, or the cast or
+        /// the index throws.
         /// </summary>
         public int Compare(object x, object y)
         {
-            if (sort_b)
+            if (_ascending)
             {
-                return String.Compare(((ListViewItem)x).SubItems[col].Text, ((ListViewItem)y).SubItems[col].Text);
+                return String.Compare(((ListViewItem)x).SubItems[_column].Text, ((ListViewItem)y).SubItems[_column].Text);
             }
             else
             {
-                return String.Compare(((ListViewItem)y).SubItems[col].Text, ((ListViewItem)x).SubItems[col].Text);
+                return String.Compare(((ListViewItem)y).SubItems[_column].Text, ((ListViewItem)x).SubItems[_column].Text);
             }
         }
     }
